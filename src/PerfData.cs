@@ -211,6 +211,26 @@ namespace OS_Memory_Usage
 		}
 	}
 
+	//filled in by psapi's GetPerformanceInfo; the SIZE_T fields are pointer sized
+	[StructLayout(LayoutKind.Sequential)]
+	struct PERFORMANCE_INFORMATION
+	{
+		public uint cb;
+		public IntPtr CommitTotal;
+		public IntPtr CommitLimit;
+		public IntPtr CommitPeak;
+		public IntPtr PhysicalTotal;
+		public IntPtr PhysicalAvailable;
+		public IntPtr SystemCache;
+		public IntPtr KernelTotal;
+		public IntPtr KernelPaged;
+		public IntPtr KernelNonpaged;
+		public IntPtr PageSize;
+		public uint HandleCount;
+		public uint ProcessCount;
+		public uint ThreadCount;
+	}
+
 	struct ApplicationData
 	{
 		public string Name;
