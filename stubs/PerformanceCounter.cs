@@ -47,7 +47,9 @@ namespace System.Diagnostics
 			if (categoryName == "Process" && ProcessCounters.TryGetValue(counterName, out field))
 			{
 				_fields = new string[] { field };
-				if (instanceName == "_Total" || PerformanceCounterCategory.Processes().TryGetValue(instanceName, out _pid))
+				// the names that GetInstanceNames gave last, else the processes running now
+				if (instanceName == "_Total" || PerformanceCounterCategory.Listed.TryGetValue(instanceName, out _pid)
+					|| PerformanceCounterCategory.Processes().TryGetValue(instanceName, out _pid))
 					return;
 			}
 			throw new InvalidOperationException("No counter \\" + categoryName + "(" + instanceName + ")\\" + counterName);
@@ -101,6 +103,8 @@ namespace System.Diagnostics
 	class PerformanceCounterCategory
 	{
 		private readonly string _categoryName;
+		// what GetInstanceNames listed last, so that the counters made from its names need no new scan of /proc
+		internal static Dictionary<string, int> Listed = new Dictionary<string, int>();
 
 		public PerformanceCounterCategory(string categoryName)
 		{
@@ -110,7 +114,10 @@ namespace System.Diagnostics
 		public string[] GetInstanceNames()
 		{
 			if (_categoryName == "Process")
-				return Processes().Keys.Concat(new string[] { "_Total" }).ToArray();
+			{
+				Listed = Processes();
+				return Listed.Keys.Concat(new string[] { "_Total" }).ToArray();
+			}
 			if (_categoryName == "Memory")
 				return new string[0];
 			throw new InvalidOperationException("No category " + _categoryName);
