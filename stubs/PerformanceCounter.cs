@@ -70,7 +70,7 @@ namespace System.Diagnostics
 			if (_instance == "_Total")
 			{
 				long total = 0;
-				foreach (int pid in PerformanceCounterCategory.Processes().Values)
+				foreach (int pid in PerformanceCounterCategory.Pids())
 				{
 					try
 					{ total += ReadBytes("/proc/" + pid + "/status"); }
@@ -127,8 +127,7 @@ namespace System.Diagnostics
 		internal static Dictionary<string, int> Processes()
 		{
 			var processes = new Dictionary<string, int>();
-			var pids = Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(name => name.All(char.IsDigit)).Select(int.Parse);
-			foreach (int pid in pids.OrderBy(pid => pid))
+			foreach (int pid in Pids())
 			{
 				string name;
 				try
@@ -142,6 +141,12 @@ namespace System.Diagnostics
 				processes.Add(instance, pid);
 			}
 			return processes;
+		}
+
+		// the running processes' ids, lowest first
+		internal static IEnumerable<int> Pids()
+		{
+			return Directory.GetDirectories("/proc").Select(Path.GetFileName).Where(name => name.All(char.IsDigit)).Select(int.Parse).OrderBy(pid => pid);
 		}
 	}
 }
