@@ -316,19 +316,21 @@ namespace OS_Memory_Usage
 					{
 						// Instances that disappear between enumeration and reading throw
 						// InvalidOperationException and are left out of the list.
-						var p1 = new System.Diagnostics.PerformanceCounter("Process", "Working Set", app);
-						var p2 = new System.Diagnostics.PerformanceCounter("Process", "Working Set - Private", app);
-						// The cast to a 32-bit unsigned value limits each working set to below 4
-						// GB.
-						var val1 = (UInt32)p1.NextValue();
-						var val2 = (UInt32)p2.NextValue();
-						apps.Add(new ApplicationData
+						using (var p1 = new System.Diagnostics.PerformanceCounter("Process", "Working Set", app))
+						using (var p2 = new System.Diagnostics.PerformanceCounter("Process", "Working Set - Private", app))
 						{
-							Name = app,
-							WorkingSet = val1,
-							WorkingSetPrivate = val2,
-							WorkingSetSharable = val1 - val2
-						});
+							// The cast to a 32-bit unsigned value limits each working set to below 4
+							// GB.
+							var val1 = (UInt32)p1.NextValue();
+							var val2 = (UInt32)p2.NextValue();
+							apps.Add(new ApplicationData
+							{
+								Name = app,
+								WorkingSet = val1,
+								WorkingSetPrivate = val2,
+								WorkingSetSharable = val1 - val2
+							});
+						}
 					}
 					catch (InvalidOperationException)
 					{
@@ -471,6 +473,7 @@ namespace OS_Memory_Usage
 					e.Graphics.DrawLine(graphBorder, tp, 1, tp, height);
 				}
 			}
+			brush.Dispose();
 		}
 
 		private void panBarHistory_Paint(object sender, PaintEventArgs e)
@@ -529,6 +532,7 @@ namespace OS_Memory_Usage
 				else
 					e.Graphics.DrawString(graphLabels[bar], panLabels.Font, brush, rect2);
 			}
+			brush.Dispose();
 		}
 
 		private string FormatBytes1(double bytes)

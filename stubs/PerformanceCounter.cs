@@ -8,7 +8,7 @@ using System.Linq;
 
 namespace System.Diagnostics
 {
-	class PerformanceCounter
+	class PerformanceCounter : IDisposable
 	{
 		// each Memory counter as the sum of /proc/meminfo fields
 		private static readonly Dictionary<string, string[]> MemoryCounters = new Dictionary<string, string[]>
@@ -62,6 +62,11 @@ namespace System.Diagnostics
 		public PerformanceCounter(string categoryName, string counterName, string instanceName)
 			: this(categoryName, counterName, instanceName, true)
 		{ }
+
+		// holds no handle between reads, so there is nothing to release
+		public void Dispose()
+		{
+		}
 
 		public float NextValue()
 		{
