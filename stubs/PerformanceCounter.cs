@@ -47,9 +47,8 @@ namespace System.Diagnostics
 			if (categoryName == "Process" && ProcessCounters.TryGetValue(counterName, out field))
 			{
 				_fields = new string[] { field };
-				// the names that GetInstanceNames gave last, else the processes running now
-				if (instanceName == "_Total" || PerformanceCounterCategory.Listed.TryGetValue(instanceName, out _pid)
-					|| PerformanceCounterCategory.Processes().TryGetValue(instanceName, out _pid))
+				// the names that GetInstanceNames gave last
+				if (instanceName == "_Total" || PerformanceCounterCategory.Listed.TryGetValue(instanceName, out _pid))
 					return;
 			}
 			throw new InvalidOperationException("No counter \\" + categoryName + "(" + instanceName + ")\\" + counterName);
@@ -123,13 +122,11 @@ namespace System.Diagnostics
 				Listed = Processes();
 				return Listed.Keys.Concat(new string[] { "_Total" }).ToArray();
 			}
-			if (_categoryName == "Memory")
-				return new string[0];
 			throw new InvalidOperationException("No category " + _categoryName);
 		}
 
 		// running processes by instance name: the process name, then #1, #2 ... on later duplicates
-		internal static Dictionary<string, int> Processes()
+		private static Dictionary<string, int> Processes()
 		{
 			var processes = new Dictionary<string, int>();
 			foreach (int pid in Pids())
