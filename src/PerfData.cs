@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace OS_Memory_Usage
 {
-	//for use in PDIN_Native
+	//for use in PerfDataInfoNative
 	enum PerformanceInformationField
 	{
 		SystemCache
@@ -44,7 +44,7 @@ namespace OS_Memory_Usage
 					_counter = MakeCounter(titleOrCounter);
 				}
 				//never mind, didn't find a pc with that name
-				catch(Exception e)
+				catch(Exception)
 				{
 					// -2 marks a counter that could not be created; with no counter, Update never
 					// changes it.
@@ -81,7 +81,7 @@ namespace OS_Memory_Usage
 			{
 				try
 				{ _value = _counter.NextValue(); }
-				catch(Exception e)
+				catch(Exception)
 				{ _value = -1; }
 			}
 		}
@@ -203,8 +203,8 @@ namespace OS_Memory_Usage
 				{
 					case PerformanceInformationField.SystemCache:
 						// GetPerformanceInfo reports SystemCache in pages, so multiplying by
-						// PageSize gives bytes; the IntPtr casts keep the product 64-bit.
-						_value = ((IntPtr)perf.SystemCache).ToInt64() * ((IntPtr)perf.PageSize).ToInt64();
+						// PageSize gives bytes; ToInt64 keeps the product 64-bit.
+						_value = perf.SystemCache.ToInt64() * perf.PageSize.ToInt64();
 						break;
 				}
 			}
@@ -237,5 +237,5 @@ namespace OS_Memory_Usage
 		public uint WorkingSet;
 		public uint WorkingSetSharable;
 		public uint WorkingSetPrivate;
-	};
+	}
 }
