@@ -116,9 +116,9 @@ namespace OS_Memory_Usage
 			// derived from the system cache size; from Vista onward they are read directly.
 			if (osver < vista)
 			{
-				var counterShared = PerfShared = new PerfDataInfoManual("Shared");
-				var counterModified = PerfModified = new PerfDataInfo(1, @"Modified");
-				var counterStandy = PerfStandby = new PerfDataInfo(1, @"Standby (shared and modified)");
+				PerfShared = new PerfDataInfoManual("Shared");
+				PerfModified = new PerfDataInfo(1, @"Modified");
+				var counterStandby = PerfStandby = new PerfDataInfo(1, @"Standby (shared and modified)");
 				var counterStandbyFree = new PerfDataInfo(1, "Free (nonshared standby and zero)");
 				var counterSystemCache = new PerfDataInfoNative("SystemCache", PerformanceInformationField.SystemCache);
 
@@ -136,15 +136,15 @@ namespace OS_Memory_Usage
 				counterApplications.AddSubtraction(counterKernel, counterFileCache); // Discounting system usage
 
 				// Standby = System Cache Size - Kernel Paged Resident - Kernel Driver Resident - Kernel Code Resident - File Cache
-				counterStandy.AddAddition(counterSystemCache);
-				counterStandy.AddSubtraction(counterKernelPagedResident);
-				counterStandy.AddSubtraction(counterKernelDriverResident);
-				counterStandy.AddSubtraction(counterKernelCodeResident);
-				counterStandy.AddSubtraction(counterFileCache);
+				counterStandby.AddAddition(counterSystemCache);
+				counterStandby.AddSubtraction(counterKernelPagedResident);
+				counterStandby.AddSubtraction(counterKernelDriverResident);
+				counterStandby.AddSubtraction(counterKernelCodeResident);
+				counterStandby.AddSubtraction(counterFileCache);
 
 				// Free = Available - Standby
 				counterStandbyFree.AddAddition(counterFree);
-				counterStandbyFree.AddSubtraction(counterStandy);
+				counterStandbyFree.AddSubtraction(counterStandby);
 
 				counterKernelNonpaged.TaskManager = "Nonpaged";
 				counterKernelPagedResident.TaskManager = "Paged*/S.Cache";
@@ -152,7 +152,7 @@ namespace OS_Memory_Usage
 				counterKernelCodeResident.TaskManager = "System Cache";
 				counterFileCache.TaskManager = "System Cache";
 				counterFree.TaskManager = "Available";
-				counterStandy.TaskManager = "System Cache";
+				counterStandby.TaskManager = "System Cache";
 
 				// Hide "Size of the system cache in the system working set"
 				counterSystemCache.TaskManager = "(hidden)";
@@ -168,7 +168,7 @@ namespace OS_Memory_Usage
 					counterFileCache,
 					counterApplications,
 					counterFree,
-					counterStandy,
+					counterStandby,
 					counterStandbyFree,
 					counterSystemCache,
 				};
