@@ -338,7 +338,7 @@ namespace OS_Memory_Usage
 				}
 				// Ordering by the negated private working set sorts the largest first; the cast to
 				// long keeps large unsigned values from wrapping.
-				Applications = new List<ApplicationData>(apps.OrderBy(a => -(long)(a.WorkingSetPrivate)));
+				Applications = new List<ApplicationData>(apps.OrderBy(a => -(long)a.WorkingSetPrivate));
 				lstApplications.Items.Clear();
 				foreach (var app in Applications)
 				{
@@ -401,8 +401,8 @@ namespace OS_Memory_Usage
 			panHistory.Visible = mnuShowHistory.Checked;
 			// History takes priority; otherwise the applications list or the counter list is
 			// shown, so exactly one of the three panes is visible.
-			lstApplications.Visible = !(mnuShowHistory.Checked) && mnuShowIndividualApps.Checked;
-			lstCounters.Visible = !(mnuShowHistory.Checked) && !(mnuShowIndividualApps.Checked);
+			lstApplications.Visible = !mnuShowHistory.Checked && mnuShowIndividualApps.Checked;
+			lstCounters.Visible = !mnuShowHistory.Checked && !mnuShowIndividualApps.Checked;
 		}
 
 		private void mnuShowHistory_Click(object sender, EventArgs e)
@@ -456,14 +456,14 @@ namespace OS_Memory_Usage
 			if (Applications != null)
 			{
 				double offset = 0;
-				var tp = (int)((offset) * width);
+				var tp = (int)(offset * width);
 				foreach (var app in Applications)
 				{
 					// Each application takes a slice of the applications band in proportion to its
 					// share of the total private working set, largest first.
 					offset += app.WorkingSetPrivate / PerfApplications.Value;
 					var fp = tp;
-					tp = (int)((offset) * width);
+					tp = (int)(offset * width);
 					// Names are drawn only when the slice is at least one pixel wide; a separating
 					// line is drawn for every application.
 					if (tp > fp)
