@@ -535,7 +535,7 @@ namespace OS_Memory_Usage
 			brush.Dispose();
 		}
 
-		private string FormatBytes1(double bytes)
+		private string FormatBytesScaled(double bytes)
 		{
 			int suffix = 0;
 			// Divides by 1024 until the value is under 1024 or the largest suffix, GB, is reached;
